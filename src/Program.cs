@@ -25,5 +25,13 @@ namespace PrinterDiagnosticTool
 
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
         private static extern bool SetDllDirectory(string lpPathName);
+
+        static void Main()
+        {
+            SetDllDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            IntPtr report = fenlefen_DiagnosePrinters();
+            Console.Write(Marshal.PtrToStringAnsi(report));
+            fenlefen_FreeString(report);
+        }
     }
 }
